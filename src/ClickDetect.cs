@@ -48,6 +48,7 @@ public class ClickDetect : MonoBehaviour {
 			}else{
 				curSnd++;
 			}
+			asrc.PlayOneShot (clicksound [curSnd]);
 			
 		}
 

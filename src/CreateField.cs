@@ -11,7 +11,7 @@ public class CreateField : MonoBehaviour {
 		{
 			for (int j = 0; j < 70; ++j)
 			{
-				GameObject go = GameObject.CreatePrimitive(PrimitiveType.Cube);
+				GameObject go = Instantiate (cubo);
 
 				go.transform.position = new Vector3 (j * 1.1f,0, i * 1.1f);
 				go.transform.localScale = new Vector3 (1,0.3f,1);
