@@ -27,7 +27,7 @@ public class ClickDetect : MonoBehaviour {
 
 			if (Physics.Raycast(ray, out hit, 100f,layerMask)){
 
-				Wave waveScript = hit.collider.gameObject.GetComponent("Wave") as Wave;
+				Wave waveScript = hit.collider.gameObject.GetComponent<Wave> ();
 
 				if (waveScript) {
 

@@ -94,7 +94,6 @@ namespace UnityEngine {
 			return c;
 		}
 		public T GetComponent<T> () => comps.OfType<T> ().FirstOrDefault ();
-		public Component GetComponent (string type) => comps.Find (c => c.GetType ().Name == type);
 		public static GameObject Find (string name) => all.Find (g => g.activeSelf && g.name == name);
 	}
 
