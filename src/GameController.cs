@@ -69,9 +69,8 @@ public class GameController : MonoBehaviour {
 		if (muerto) {
 			if (Input.GetKeyDown (KeyCode.Mouse0)) {
 
-				Scene scene = SceneManager.GetActiveScene (); 
 				// Reloading the active scene by build index resets all state.
-				SceneManager.LoadScene (scene.buildIndex);
+				SceneManager.LoadScene (SceneManager.GetActiveScene ().buildIndex);
 
 			}
 		} else if (ganado) {
