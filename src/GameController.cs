@@ -16,7 +16,7 @@ public class GameController : MonoBehaviour {
 	public GameObject dieMessage;
 	private bool muerto;
 	private bool ganado;
-	Color Tr = new Color (1f, 1f, 1f, 0.3f);
+	Color Transparente = new Color (1f, 1f, 1f, 0.3f);
 
 	// Use this for initialization
 	void Start () {
@@ -32,7 +32,7 @@ public class GameController : MonoBehaviour {
 
 			Food [i].SetActive (false);
 			Outers [i].SetActive (false);
-			Centers [i].color = Tr;
+			Centers [i].color = Transparente;
 
 		}
 			
